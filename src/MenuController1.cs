@@ -859,17 +859,16 @@ public class MenuController1 : MonoBehaviour {
 	
 	void BackMap(){
 		
-		// This check runs before the decrement, so it uses the index the press started from.
-		if (mapIndex == 0) {
-			prevButton.SetActive (false);
-		}
-		
 		if (mapIndex > 0) {
 			Maps[mapIndex].SetActive (false);
 			Maps [mapIndex - 1].SetActive (true);
 			mapIndex --;
 			
 			
+		}
+		// This check runs after the decrement, so the previous button hides on the first map.
+		if (mapIndex == 0) {
+			prevButton.SetActive (false);
 		}
 		// After any step back, the index is below 7, so next is always shown again.
 		if (mapIndex < 7) {
