@@ -215,6 +215,7 @@ public class GUI_Controller : MonoBehaviour {
 					{
 						if(PlayerPrefs.GetInt("currentLevel") == PlayerPrefs.GetInt("campaign1Completed"))
 						{
+							PlayerPrefs.SetInt("campaign1Completed",PlayerPrefs.GetInt("campaign1Completed")+1);
 						}
 					}
 					else if(Application.loadedLevelName == "GamePlay2")
