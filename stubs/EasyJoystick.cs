@@ -1,6 +1,6 @@
-// Replacement for the third-party on-screen joystick (it cannot be had here): a touch at an offset
-// from the stick's centre becomes an axis of -1..1 per side, raised as start, then move; a release
-// raises end. An inactive joystick raises nothing.
+// Replacement for the third-party on-screen joystick (it cannot be had here): a touch held at an
+// offset from the stick's centre becomes an axis of -1..1 per side, raised each frame as start (on
+// the first), then move; a release raises end. An inactive joystick raises nothing.
 using UnityEngine;
 
 public class MovingJoystick
@@ -21,22 +21,28 @@ public class EasyJoystick : MonoBehaviour
 
 	public string joystickName = "Move_Turn_Joystick";
 	public float radius = 100;
-	bool touched;
+	Vector2? touch;
+	bool moving;
 
-	public void Touch(float dx, float dy)
-	{
-		if (!gameObject.activeInHierarchy) return;
-		var move = new MovingJoystick { joystickName = joystickName, joystickAxis = new Vector2(Axis(dx), Axis(dy)) };
-		if (!touched) On_JoystickMoveStart?.Invoke(move);
-		touched = true;
-		On_JoystickMove?.Invoke(move);
-	}
+	// The player's thumb, read on the next frames until it lets go.
+	public void Touch(float dx, float dy) { touch = new Vector2(dx, dy); }
+	public void Release() { touch = null; }
 
-	public void Release()
+	void Update()
 	{
-		if (!gameObject.activeInHierarchy || !touched) return;
-		touched = false;
-		On_JoystickMoveEnd?.Invoke(new MovingJoystick { joystickName = joystickName });
+		var move = new MovingJoystick { joystickName = joystickName };
+		if (touch is Vector2 t)
+		{
+			move.joystickAxis = new Vector2(Axis(t.x), Axis(t.y));
+			if (!moving) On_JoystickMoveStart?.Invoke(move);
+			moving = true;
+			On_JoystickMove?.Invoke(move);
+		}
+		else if (moving)
+		{
+			moving = false;
+			On_JoystickMoveEnd?.Invoke(move);
+		}
 	}
 
 	float Axis(float offset) => System.Math.Clamp(offset / radius, -1f, 1f);

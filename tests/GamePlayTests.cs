@@ -161,22 +161,29 @@ public class GamePlayTests : SceneTest
 		var weapon = Find<WeaponBehavior>("Rifle");
 		input.sprintHold = walker.sprintActive = true;
 		stick.Touch(0, 100);
+		Engine.Frame();
 		Assert.True(walker.moving);
 		Assert.Equal(1, walker.inputY);
 		Assert.True(input.sprintHold);
 		stick.Touch(10, -30);
+		Engine.Frame();
 		Assert.False(input.sprintHold || walker.sprintActive);
 		Assert.True(weapon.canShoot && weapon.sprintState);
 		input.sprintHold = walker.sprintActive = true;
 		stick.Release();
+		Engine.Frame();
 		Assert.False(walker.moving || walker.sprintActive || input.sprintHold);
 		Assert.Equal(0, walker.inputY);
 		stick.joystickName = "Other";
 		stick.Touch(0, 30);
+		Engine.Frame();
 		Assert.False(walker.moving);
+		stick.Release();
+		Engine.Frame();
 		stick.joystickName = "Move_Turn_Joystick";
 		GameObject.Find("JoystickEvent").SetActive(false);
 		stick.Touch(0, 30);
+		Engine.Frame();
 		Assert.False(walker.moving);
 	}
 }

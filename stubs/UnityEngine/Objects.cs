@@ -60,7 +60,7 @@ namespace UnityEngine
 		// Calls the method on every component that has it, private ones too.
 		public void SendMessage(string methodName)
 		{
-			if (!components.Aggregate(false, (found, c) => Engine.Send(c, methodName) | found))
+			if (components.Count(c => Engine.Send(c, methodName)) == 0)
 				Debug.Log("SendMessage " + methodName + " has no receiver!");
 		}
 
