@@ -13,6 +13,7 @@ if (args.Length == 2)
 PlayerPrefs.Open("PlayerPrefs.txt");
 Scenes.Register();
 Engine.Load(0);
+static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 const string usage = "commands: send OBJECT MESSAGE | tap X Y | stick DX DY | stick release | frames N | set CLASS.FIELD VALUE | load SCENE | show";
 string line;
 while ((line = Console.ReadLine()) != null)
@@ -23,12 +24,12 @@ while ((line = Console.ReadLine()) != null)
 		if (w.Length == 3 && w[0] == "send")
 			(GameObject.Find(w[1]) ?? throw new ArgumentException("no active object " + w[1])).SendMessage(w[2]);
 		else if (w.Length == 3 && w[0] == "tap")
-			GUI.Tap(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture));
+			GUI.Tap(Number(w[1]), Number(w[2]));
 		else if (w.Length >= 2 && w[0] == "stick")
 		{
 			var stick = Engine.objects.Select(g => g.GetComponent<EasyJoystick>()).First(j => j != null);
 			if (w[1] == "release") stick.Release();
-			else stick.Touch(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture));
+			else stick.Touch(Number(w[1]), Number(w[2]));
 		}
 		else if (w.Length == 2 && w[0] == "frames")
 			Engine.Frames(int.Parse(w[1]));

@@ -60,10 +60,9 @@ public static class Scenes
 	static void GamePlay()
 	{
 		var gui = Make("GUI").AddComponent<GUI_Controller>();
-		foreach (var field in typeof(GUI_Controller).GetFields().Where(f => f.FieldType == typeof(GUIStyle)))
-			field.SetValue(gui, new GUIStyle { name = field.Name });
-		foreach (var field in typeof(GUI_Controller).GetFields().Where(f => f.FieldType == typeof(Texture)))
-			field.SetValue(gui, new Texture2D { name = field.Name });
+		foreach (var field in typeof(GUI_Controller).GetFields())
+			if (field.FieldType == typeof(GUIStyle)) field.SetValue(gui, new GUIStyle { name = field.Name });
+			else if (field.FieldType == typeof(Texture)) field.SetValue(gui, new Texture2D { name = field.Name });
 		Make("Canvas");
 		Make("GameObjectAds").AddComponent<InterstitialAds>();
 		Make("GameController").AddComponent<GameController>().levelEnemies = 3;

@@ -29,7 +29,6 @@ namespace UnityEngine
 		public static void Load(int index)
 		{
 			Remove(objects.ToList());
-			routines.Clear();
 			pendingLoad = -1;
 			live = false;
 			loadedLevel = index;
