@@ -54,6 +54,7 @@ public static class Scenes
 		var more = moreGames.AddComponent<TextureController2>();
 		more.normalTex = new Texture2D { name = "moreGames" };
 		more.hoverTex = new Texture2D { name = "moreGamesHover" };
+		more.loadURL = "https://apps.example/us/developer/sample-developer/id0000000000";
 		moreGames.AddComponent<GUITexture>().texture = more.normalTex;
 	}
 

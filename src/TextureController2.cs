@@ -24,6 +24,6 @@ public class TextureController2 : MonoBehaviour
       
 
         // Opens on button press, not release.
-        Application.OpenURL("https://apps.example/us/developer/sample-developer/id0000000000");
+        Application.OpenURL(loadURL);
     }
 }

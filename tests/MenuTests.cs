@@ -165,6 +165,9 @@ public class MenuTests : SceneTest
 		more.SendMessage("OnMouseExit");
 		Assert.Equal("moreGames", more.GetComponent<GUITexture>().texture.name);
 		more.SendMessage("OnMouseDown");
+		more.GetComponent<TextureController2>().loadURL = "https://apps.example/other";
+		more.SendMessage("OnMouseDown");
+		Assert.Contains("open page https://apps.example/other", output.ToString());
 		Assert.Contains("open page https://play.google.com/store/apps/details?id=com.example.shooter", output.ToString());
 		Assert.Contains("open page https://play.google.com/store/apps/developer?id=Example+Studio", output.ToString());
 		Assert.Contains("open page https://apps.example/us/developer/sample-developer/id0000000000", output.ToString());
