@@ -66,7 +66,7 @@ public static class Scenes
 			else if (field.FieldType == typeof(Texture)) field.SetValue(gui, new Texture2D { name = field.Name });
 		Make("Canvas");
 		Make("GameObjectAds").AddComponent<InterstitialAds>();
-		Make("GameController").AddComponent<GameController>().levelEnemies = 3;
+		Make("GameController").AddComponent<GameController>();
 		var player = Make("Player");
 		player.AddComponent<FPSRigidBodyWalker>();
 		player.AddComponent<InputControl>();

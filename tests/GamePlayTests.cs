@@ -93,8 +93,7 @@ public class GamePlayTests : SceneTest
 	[Fact]
 	public void WinningLevelOneShowsSuccessOnceAndOpensCampaignOneLevelTwo()
 	{
-		Load("Menu");
-		Engine.Frames(70);
+		OpenMenu();
 		GameObject.Find("Menu").SendMessage("ShowGamePlay");
 		Engine.Frame();
 		Play();

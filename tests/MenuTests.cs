@@ -8,12 +8,6 @@ public class MenuTests : SceneTest
 	MenuController1 Menu => Find<MenuController1>("Menu");
 	static void Send(string message) => GameObject.Find("Menu").SendMessage(message);
 
-	void OpenMenu()
-	{
-		Load("Menu");
-		Engine.Frames(70);
-	}
-
 	[Theory]
 	[InlineData(1, "Levels3")]
 	[InlineData(0, "Levels1")]

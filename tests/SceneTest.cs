@@ -27,6 +27,13 @@ public abstract class SceneTest : IDisposable
 	}
 
 	protected static void Load(string scene) => Engine.Load(Engine.SceneIndex(scene));
+
+	// The menu past its start, with its level panel shown.
+	protected static void OpenMenu()
+	{
+		Load("Menu");
+		Engine.Frames(70);
+	}
 	protected static bool Active(string name) => GameObject.Find(name) != null;
 	protected static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
 
