@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 public class Campaign1_Unlock : MonoBehaviour {
 
@@ -9,7 +8,7 @@ public class Campaign1_Unlock : MonoBehaviour {
 
 	private void Awake(){
 		// A missing key reads 0; saving 1 keeps level one always open.
-		if ((int)PlayerPrefs.GetInt ("campaign1Completed") == 0) {
+		if (PlayerPrefs.GetInt ("campaign1Completed") == 0) {
 			PlayerPrefs.SetInt("campaign1Completed",1);
 		}
 		unlockedCount = PlayerPrefs.GetInt ("campaign1Completed");

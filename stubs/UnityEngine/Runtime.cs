@@ -78,6 +78,3 @@ namespace UnityEngine
 		public static void StartActivityIndicator() { Engine.Print("activity indicator " + style); }
 	}
 }
-
-// Campaign1_Unlock names this namespace; it uses nothing in it.
-namespace UnityEngine.UI { }
