@@ -57,17 +57,17 @@ public class GUI_Controller : MonoBehaviour {
 		missionSuccess = false;
 	}
 
-	private bool enablefirttimetimer = false;
+	private bool enableFirstTimeTimer = false;
 
 	void Start () {
 		// The game stays frozen while the intro canvas shows. Once "firsttimeplayed" has been
 		// saved, the canvas is hidden and play starts at once.
 		Time.timeScale = 0.0f;
-		enablefirttimetimer = true;
+		enableFirstTimeTimer = true;
 
 		if (PlayerPrefs.HasKey ("firsttimeplayed")) {
 			GameObject.Find ("Canvas").SetActive (false);
-			enablefirttimetimer = false;
+			enableFirstTimeTimer = false;
 			Time.timeScale = 1;
 		}
 
@@ -83,21 +83,21 @@ public class GUI_Controller : MonoBehaviour {
 		// trigger stays off until play resumes.
 		Invoke ("resetAdds", 2.0f);
 	}
-	private float isttimetimer = 20.0f;
+	private float firstTimeTimer = 20.0f;
 	void Update () {
-		if(enablefirttimetimer)
+		if(enableFirstTimeTimer)
 		{
 			// The step is fixed per frame rather than scaled by deltaTime, so the countdown still
 			// runs while the time scale is 0. 20 / 0.05 gives 400 frames, about 6.7 seconds at 60
 			// fps.
-			isttimetimer-=0.05f;
-			if (isttimetimer <0f) {
-				enablefirttimetimer = false;
+			firstTimeTimer-=0.05f;
+			if (firstTimeTimer <0f) {
+				enableFirstTimeTimer = false;
 				Time.timeScale = 1.0f;
 				GameObject.Find ("Canvas").SetActive (false);
 				PlayerPrefs.SetInt("firsttimeplayed",1);
 			}
-			Debug.Log (isttimetimer.ToString ());
+			Debug.Log (firstTimeTimer.ToString ());
 		}
 
 		// calledOnce ensures the success coroutine starts only once, even though kills may keep
