@@ -199,8 +199,7 @@ public class GUI_Controller : MonoBehaviour {
 					gamestart = true;
 					Time.timeScale = 1;
 					// Radar prefabs are cleared before the menu loads.
-					Radar radarScript = playerRadarScript.GetComponent<Radar> ();
-					radarScript.DestroypreviousRadarPrefabs ();
+					playerRadarScript.GetComponent<Radar> ().DestroypreviousRadarPrefabs ();
 					Application.LoadLevel ("Menu");
 				}
 
@@ -277,8 +276,7 @@ public class GUI_Controller : MonoBehaviour {
 				if (GUI.Button (new Rect (80, originalHeight / 2 + 90, 274, 80), string.Empty,homestyle)) {
 					gamestart = true;
 					Time.timeScale = 1;
-					Radar radarScript = playerRadarScript.GetComponent<Radar> ();
-					radarScript.DestroypreviousRadarPrefabs ();
+					playerRadarScript.GetComponent<Radar> ().DestroypreviousRadarPrefabs ();
 					Application.LoadLevel ("Menu");
 				}
 			
@@ -313,8 +311,7 @@ public class GUI_Controller : MonoBehaviour {
 				if (GUI.Button (new Rect (80, originalHeight / 2 + 60, 274, 80), string.Empty,homestyle)) {
 					gamestart = true;
 					Time.timeScale = 1;
-					Radar radarScript = playerRadarScript.GetComponent<Radar> ();
-					radarScript.DestroypreviousRadarPrefabs ();
+					playerRadarScript.GetComponent<Radar> ().DestroypreviousRadarPrefabs ();
 					Application.LoadLevel ("Menu");
 				}
 			

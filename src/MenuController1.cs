@@ -801,8 +801,7 @@ public class MenuController1 : MonoBehaviour {
 	void StopSetting(){
 		// The setting animation is stopped only when texturestate is not 1.
 		if (TextureController.texturestate != 1) {
-			SettingAnimationLoader SA1 = Settingobject.GetComponent<SettingAnimationLoader>();
-			SA1.stopSettinganimation ();
+			Settingobject.GetComponent<SettingAnimationLoader>().stopSettinganimation ();
 		}
 	}
 	
